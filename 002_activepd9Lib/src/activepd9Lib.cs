@@ -324,6 +324,15 @@ namespace activepd9Lib
         [DispId(0x31)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         public virtual extern void showHelp();
+        public virtual extern event ICActivePd9Events_destroyed_1EventHandler destroyed_1;
+        public virtual extern event ICActivePd9Events_customContextMenuRequestedEventHandler customContextMenuRequested;
+    }
+
+    [ComImport]
+    [Guid("5F87A344-31BE-45C5-94E8-D71D33DBC874")]
+    [CoClass(typeof(CActivePd9Class))]
+    public interface CActivePd9 : ICActivePd9, ICActivePd9Events_Event
+    {
     }
 
     [ComImport]
@@ -347,6 +356,14 @@ namespace activepd9Lib
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(3)]
         void customContextMenuRequested([In] QPoint p_pos);
+    }
+
+    [ComEventInterface(typeof(ICActivePd9Events), typeof(ICActivePd9Events_EventProvider))]
+    [ComVisible(false)]
+    public interface ICActivePd9Events_Event
+    {
+        event ICActivePd9Events_destroyed_1EventHandler destroyed_1;
+        event ICActivePd9Events_customContextMenuRequestedEventHandler customContextMenuRequested;
     }
 
     /// <summary>
