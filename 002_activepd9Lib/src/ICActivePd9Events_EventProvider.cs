@@ -19,14 +19,8 @@ internal sealed partial class ICActivePd9Events_EventProvider : ICActivePd9Event
 
 	private void Init()
 	{
-		IConnectionPoint pCP = null;
-		Guid riid = new Guid(new byte[16]
-		{
-			130, 30, 36, 176, 73, 214, 122, 67, 161, 171,
-			189, 52, 86, 36, 38, 114
-		});
-		m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pCP);
-		m_ConnectionPoint = (IConnectionPoint)pCP;
+		Guid riid = typeof(ICActivePd9Events).GUID;
+		m_ConnectionPointContainer.FindConnectionPoint(ref riid, out m_ConnectionPoint);
 		m_aEventSinkHelpers = new ArrayList();
 	}
 
@@ -42,11 +36,9 @@ internal sealed partial class ICActivePd9Events_EventProvider : ICActivePd9Event
 				Init();
 			}
 			ICActivePd9Events_SinkHelper iCActivePd9Events_SinkHelper = new ICActivePd9Events_SinkHelper();
-			int dwCookie = 0;
 			// The cookie from Advise is stored on the helper because Unadvise needs it to
 			// disconnect that same sink.
-			m_ConnectionPoint.Advise(iCActivePd9Events_SinkHelper, out dwCookie);
-			iCActivePd9Events_SinkHelper.m_dwCookie = dwCookie;
+			m_ConnectionPoint.Advise(iCActivePd9Events_SinkHelper, out iCActivePd9Events_SinkHelper.m_dwCookie);
 			iCActivePd9Events_SinkHelper.m_destroyed_1Delegate = obj;
 			m_aEventSinkHelpers.Add(iCActivePd9Events_SinkHelper);
 		}
@@ -115,9 +107,7 @@ internal sealed partial class ICActivePd9Events_EventProvider : ICActivePd9Event
 				Init();
 			}
 			ICActivePd9Events_SinkHelper iCActivePd9Events_SinkHelper = new ICActivePd9Events_SinkHelper();
-			int dwCookie = 0;
-			m_ConnectionPoint.Advise(iCActivePd9Events_SinkHelper, out dwCookie);
-			iCActivePd9Events_SinkHelper.m_dwCookie = dwCookie;
+			m_ConnectionPoint.Advise(iCActivePd9Events_SinkHelper, out iCActivePd9Events_SinkHelper.m_dwCookie);
 			iCActivePd9Events_SinkHelper.m_customContextMenuRequestedDelegate = obj;
 			m_aEventSinkHelpers.Add(iCActivePd9Events_SinkHelper);
 		}
