@@ -24,7 +24,7 @@ internal sealed partial class ICActivePd9Events_EventProvider : ICActivePd9Event
 		m_aEventSinkHelpers = new ArrayList();
 	}
 
-	public void add_destroyed_1(ICActivePd9Events_destroyed_1EventHandler obj)
+	public void add_destroyed_1(ICActivePd9Events_destroyed_1EventHandler handler)
 	{
 		Monitor.Enter(this);
 		try
@@ -35,12 +35,12 @@ internal sealed partial class ICActivePd9Events_EventProvider : ICActivePd9Event
 			{
 				Init();
 			}
-			ICActivePd9Events_SinkHelper iCActivePd9Events_SinkHelper = new ICActivePd9Events_SinkHelper();
+			ICActivePd9Events_SinkHelper sinkHelper = new ICActivePd9Events_SinkHelper();
 			// The cookie from Advise is stored on the helper because Unadvise needs it to
 			// disconnect that same sink.
-			m_ConnectionPoint.Advise(iCActivePd9Events_SinkHelper, out iCActivePd9Events_SinkHelper.m_dwCookie);
-			iCActivePd9Events_SinkHelper.m_destroyed_1Delegate = obj;
-			m_aEventSinkHelpers.Add(iCActivePd9Events_SinkHelper);
+			m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+			sinkHelper.m_destroyed_1Delegate = handler;
+			m_aEventSinkHelpers.Add(sinkHelper);
 		}
 		finally
 		{
@@ -48,7 +48,7 @@ internal sealed partial class ICActivePd9Events_EventProvider : ICActivePd9Event
 		}
 	}
 
-	public void remove_destroyed_1(ICActivePd9Events_destroyed_1EventHandler obj)
+	public void remove_destroyed_1(ICActivePd9Events_destroyed_1EventHandler handler)
 	{
 		Monitor.Enter(this);
 		try
@@ -59,21 +59,21 @@ internal sealed partial class ICActivePd9Events_EventProvider : ICActivePd9Event
 				return;
 			}
 			int count = m_aEventSinkHelpers.Count;
-			int num = 0;
+			int index = 0;
 			if (0 >= count)
 			{
 				return;
 			}
 			while (true)
 			{
-				ICActivePd9Events_SinkHelper iCActivePd9Events_SinkHelper = (ICActivePd9Events_SinkHelper)m_aEventSinkHelpers[num];
+				ICActivePd9Events_SinkHelper sinkHelper = (ICActivePd9Events_SinkHelper)m_aEventSinkHelpers[index];
 				// A sink helper carries one handler type, so helpers added for the other event
 				// have null here and are skipped. Only the first match is removed, so a handler
 				// added twice needs two removes.
-				if (iCActivePd9Events_SinkHelper.m_destroyed_1Delegate != null && iCActivePd9Events_SinkHelper.m_destroyed_1Delegate.Equals(obj))
+				if (sinkHelper.m_destroyed_1Delegate != null && sinkHelper.m_destroyed_1Delegate.Equals(handler))
 				{
-					m_aEventSinkHelpers.RemoveAt(num);
-					m_ConnectionPoint.Unadvise(iCActivePd9Events_SinkHelper.m_dwCookie);
+					m_aEventSinkHelpers.RemoveAt(index);
+					m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 					// count was read before RemoveAt, so a value of 1 means the list is now empty:
 					// the connection point is released and both fields are nulled so the next add
 					// runs Init again.
@@ -85,7 +85,7 @@ internal sealed partial class ICActivePd9Events_EventProvider : ICActivePd9Event
 					}
 					break;
 				}
-				if (++num >= count)
+				if (++index >= count)
 				{
 					break;
 				}
@@ -97,7 +97,7 @@ internal sealed partial class ICActivePd9Events_EventProvider : ICActivePd9Event
 		}
 	}
 
-	public void add_customContextMenuRequested(ICActivePd9Events_customContextMenuRequestedEventHandler obj)
+	public void add_customContextMenuRequested(ICActivePd9Events_customContextMenuRequestedEventHandler handler)
 	{
 		Monitor.Enter(this);
 		try
@@ -106,10 +106,10 @@ internal sealed partial class ICActivePd9Events_EventProvider : ICActivePd9Event
 			{
 				Init();
 			}
-			ICActivePd9Events_SinkHelper iCActivePd9Events_SinkHelper = new ICActivePd9Events_SinkHelper();
-			m_ConnectionPoint.Advise(iCActivePd9Events_SinkHelper, out iCActivePd9Events_SinkHelper.m_dwCookie);
-			iCActivePd9Events_SinkHelper.m_customContextMenuRequestedDelegate = obj;
-			m_aEventSinkHelpers.Add(iCActivePd9Events_SinkHelper);
+			ICActivePd9Events_SinkHelper sinkHelper = new ICActivePd9Events_SinkHelper();
+			m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+			sinkHelper.m_customContextMenuRequestedDelegate = handler;
+			m_aEventSinkHelpers.Add(sinkHelper);
 		}
 		finally
 		{
@@ -117,7 +117,7 @@ internal sealed partial class ICActivePd9Events_EventProvider : ICActivePd9Event
 		}
 	}
 
-	public void remove_customContextMenuRequested(ICActivePd9Events_customContextMenuRequestedEventHandler obj)
+	public void remove_customContextMenuRequested(ICActivePd9Events_customContextMenuRequestedEventHandler handler)
 	{
 		Monitor.Enter(this);
 		try
@@ -127,18 +127,18 @@ internal sealed partial class ICActivePd9Events_EventProvider : ICActivePd9Event
 				return;
 			}
 			int count = m_aEventSinkHelpers.Count;
-			int num = 0;
+			int index = 0;
 			if (0 >= count)
 			{
 				return;
 			}
 			while (true)
 			{
-				ICActivePd9Events_SinkHelper iCActivePd9Events_SinkHelper = (ICActivePd9Events_SinkHelper)m_aEventSinkHelpers[num];
-				if (iCActivePd9Events_SinkHelper.m_customContextMenuRequestedDelegate != null && iCActivePd9Events_SinkHelper.m_customContextMenuRequestedDelegate.Equals(obj))
+				ICActivePd9Events_SinkHelper sinkHelper = (ICActivePd9Events_SinkHelper)m_aEventSinkHelpers[index];
+				if (sinkHelper.m_customContextMenuRequestedDelegate != null && sinkHelper.m_customContextMenuRequestedDelegate.Equals(handler))
 				{
-					m_aEventSinkHelpers.RemoveAt(num);
-					m_ConnectionPoint.Unadvise(iCActivePd9Events_SinkHelper.m_dwCookie);
+					m_aEventSinkHelpers.RemoveAt(index);
+					m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 					if (count <= 1)
 					{
 						Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -147,7 +147,7 @@ internal sealed partial class ICActivePd9Events_EventProvider : ICActivePd9Event
 					}
 					break;
 				}
-				if (++num >= count)
+				if (++index >= count)
 				{
 					break;
 				}

@@ -25,9 +25,9 @@ internal sealed partial class ICActivePd9Events_EventProvider
 		{
 			if (m_ConnectionPoint != null)
 			{
-				foreach (ICActivePd9Events_SinkHelper iCActivePd9Events_SinkHelper in m_aEventSinkHelpers)
+				foreach (ICActivePd9Events_SinkHelper sinkHelper in m_aEventSinkHelpers)
 				{
-					m_ConnectionPoint.Unadvise(iCActivePd9Events_SinkHelper.m_dwCookie);
+					m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 				}
 				Marshal.ReleaseComObject(m_ConnectionPoint);
 			}
