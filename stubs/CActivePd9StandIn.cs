@@ -46,10 +46,10 @@ namespace Stubs
         public void GetConnectionPointContainer(out IConnectionPointContainer ppCPC) { throw new NotImplementedException(); }
         public void EnumConnections(out IEnumConnections ppEnum) { throw new NotImplementedException(); }
 
-        public void setEnabled(bool p0) { enabled = p0; }
-        public void setDisabled(bool p0) { enabled = !p0; }
-        public void setWindowModified(bool p0) { windowModified = p0; }
-        public void setWindowTitle(string p0) { windowTitle = p0; }
+        public void setEnabled(bool p_enabled) { enabled = p_enabled; }
+        public void setDisabled(bool p_disabled) { enabled = !p_disabled; }
+        public void setWindowModified(bool p_windowModified) { windowModified = p_windowModified; }
+        public void setWindowTitle(string p_windowTitle) { windowTitle = p_windowTitle; }
         public void setStyleSheet(string p_styleSheet) { styleSheet = p_styleSheet; }
         public void setFocus() { focus = true; }
         public void setVisible(bool p_visible) { visible = p_visible; }

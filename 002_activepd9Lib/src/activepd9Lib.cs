@@ -204,7 +204,7 @@ namespace activepd9Lib
         /// </summary>
         [DispId(0x25)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-        void setEnabled([In] bool p0);
+        void setEnabled([In] bool p_enabled);
 
         /// <summary>
         /// This is a separate entry from setEnabled, with its own DispId. It is not an alias of
@@ -212,11 +212,11 @@ namespace activepd9Lib
         /// </summary>
         [DispId(0x26)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-        void setDisabled([In] bool p0);
+        void setDisabled([In] bool p_disabled);
 
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(0x27)]
-        void setWindowModified([In] bool p0);
+        void setWindowModified([In] bool p_windowModified);
 
         /// <summary>
         /// The decimal 40 equals 0x28. It fills the gap between 0x27 and 0x29, so the DispIds from
@@ -224,7 +224,7 @@ namespace activepd9Lib
         /// </summary>
         [DispId(40)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-        void setWindowTitle([In][MarshalAs(UnmanagedType.BStr)] string p0);
+        void setWindowTitle([In][MarshalAs(UnmanagedType.BStr)] string p_windowTitle);
 
         /// <summary>
         /// The string is marshalled as a BSTR, the same as setWindowTitle.
@@ -287,16 +287,16 @@ namespace activepd9Lib
         /// </summary>
         [DispId(0x25)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-        public virtual extern void setEnabled([In] bool p0);
+        public virtual extern void setEnabled([In] bool p_enabled);
         [DispId(0x26)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-        public virtual extern void setDisabled([In] bool p0);
+        public virtual extern void setDisabled([In] bool p_disabled);
         [DispId(0x27)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-        public virtual extern void setWindowModified([In] bool p0);
+        public virtual extern void setWindowModified([In] bool p_windowModified);
         [DispId(40)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-        public virtual extern void setWindowTitle([In][MarshalAs(UnmanagedType.BStr)] string p0);
+        public virtual extern void setWindowTitle([In][MarshalAs(UnmanagedType.BStr)] string p_windowTitle);
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(0x29)]
         public virtual extern void setStyleSheet([In][MarshalAs(UnmanagedType.BStr)] string p_styleSheet);
